@@ -2,6 +2,7 @@ using System;
 using AddinExpress.MSO;
 
 using Microsoft.Office.Interop.Word;
+using Word = Microsoft.Office.Interop.Word;
 using System.Runtime.InteropServices;
 
 using AddinExpress.WD;
@@ -419,7 +420,7 @@ namespace MailMergePlugin
            
             // The action is recorded before the sign-in check. It is cleared only on the signed-in
             // path, so when the sign-in pane is shown instead, this action stays set.
-            Properties.Instance.setRedirectAction(Constants.CREATE_TEMPLATE);
+            classes.Properties.Instance.setRedirectAction(Constants.CREATE_TEMPLATE);
 
             // The finally restores the default cursor even if showing a pane or the sign-in check
             // throws.
@@ -438,7 +439,7 @@ namespace MailMergePlugin
                 {
 
                     // Signed in, so the recorded action is cleared before acting on it directly.
-                    Properties.Instance.setRedirectAction(null);
+                    classes.Properties.Instance.setRedirectAction(null);
 
                     // The template-list pane is removed so only the create pane is shown beside
                     // the document.
@@ -473,7 +474,7 @@ namespace MailMergePlugin
 
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 
-            Properties.Instance.setRedirectAction(Constants.RUN_MAIL_MERGE);
+            classes.Properties.Instance.setRedirectAction(Constants.RUN_MAIL_MERGE);
 
             try
             {
@@ -488,7 +489,7 @@ namespace MailMergePlugin
                 else
                 {
 
-                    Properties.Instance.setRedirectAction(null);
+                    classes.Properties.Instance.setRedirectAction(null);
 
                     hideCreateMailMergeTemplateTaskPane();
 
@@ -644,7 +645,7 @@ namespace MailMergePlugin
 
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 
-            Properties.Instance.setRedirectAction(Constants.SEND_FEEDBACK);
+            classes.Properties.Instance.setRedirectAction(Constants.SEND_FEEDBACK);
 
             try
             {
@@ -659,7 +660,7 @@ namespace MailMergePlugin
                 else
                 {
 
-                    Properties.Instance.setRedirectAction(null);
+                    classes.Properties.Instance.setRedirectAction(null);
 
 
                     // The feedback dialog is modal, so the finally resets the cursor only after it
@@ -689,7 +690,7 @@ namespace MailMergePlugin
 
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 
-            Properties.Instance.setRedirectAction(Constants.RUN_MAIL_MERGE);
+            classes.Properties.Instance.setRedirectAction(Constants.RUN_MAIL_MERGE);
 
             try
             {
@@ -705,7 +706,7 @@ namespace MailMergePlugin
                 else
                 {
 
-                    Properties.Instance.setRedirectAction(null);
+                    classes.Properties.Instance.setRedirectAction(null);
 
                     hideCreateMailMergeTemplateTaskPane();
 
@@ -731,7 +732,7 @@ namespace MailMergePlugin
 
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 
-            Properties.Instance.setRedirectAction(Constants.CREATE_TEMPLATE);
+            classes.Properties.Instance.setRedirectAction(Constants.CREATE_TEMPLATE);
 
             try
             {
@@ -746,7 +747,7 @@ namespace MailMergePlugin
                 else
                 {
 
-                    Properties.Instance.setRedirectAction(null);
+                    classes.Properties.Instance.setRedirectAction(null);
 
                     hideMailMergeTemplateTaskPane();
 
@@ -775,7 +776,7 @@ namespace MailMergePlugin
 
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 
-            Properties.Instance.setRedirectAction(Constants.SEND_FEEDBACK);
+            classes.Properties.Instance.setRedirectAction(Constants.SEND_FEEDBACK);
 
             try
             {
@@ -790,7 +791,7 @@ namespace MailMergePlugin
                 else
                 {
 
-                    Properties.Instance.setRedirectAction(null);
+                    classes.Properties.Instance.setRedirectAction(null);
 
 
                     Feedback feedbackForm = new Feedback();
@@ -863,7 +864,7 @@ namespace MailMergePlugin
 
             }
 
-            Properties.Instance.setRedirectAction(Constants.TEMPLATE_LIST);
+            classes.Properties.Instance.setRedirectAction(Constants.TEMPLATE_LIST);
 
             // Not signed in: the sign-in pane is shown and the list is not opened. Unlike the
             // other buttons, there is no wait cursor on this path.
@@ -901,7 +902,7 @@ namespace MailMergePlugin
             if ("Edit".Equals(mailMergeTamplateListForm.getAction()))
             {
 
-                FileUtil.getTemplateFileAndOpen(mailMergeTamplateListForm.getTemplateFileName(), Properties.Instance.getUserId());
+                FileUtil.getTemplateFileAndOpen(mailMergeTamplateListForm.getTemplateFileName(), classes.Properties.Instance.getUserId());
 
                 // The edit pane must be shown before its description is set, because
                 // setTemplateDescription reads the pane's current instance. The template file is
@@ -913,7 +914,7 @@ namespace MailMergePlugin
 
                 // The description is fetched by template name and user id, the same pair used to
                 // open the file above.
-                MailMergeServiceReference.MailMergeTemplate mailMergeTemplate = soapAccess.getTemplateInfoByName(mailMergeTamplateListForm.getTemplateFileName(), Properties.Instance.getUserId());
+                MailMergeServiceReference.MailMergeTemplate mailMergeTemplate = soapAccess.getTemplateInfoByName(mailMergeTamplateListForm.getTemplateFileName(), classes.Properties.Instance.getUserId());
 
                 setTemplateDescription(mailMergeTemplate.description);
                
@@ -941,7 +942,7 @@ namespace MailMergePlugin
             else if ("Create Mail Merge Template".Equals(mailMergeTamplateListForm.getAction()))
             {
                 // Cleared here because this branch acts like a signed-in create-template click.
-                Properties.Instance.setRedirectAction(null);
+                classes.Properties.Instance.setRedirectAction(null);
 
                 hideMailMergeTemplateTaskPane();
 
@@ -967,7 +968,7 @@ namespace MailMergePlugin
 
             }
 
-            Properties.Instance.setRedirectAction(Constants.TEMPLATE_LIST);
+            classes.Properties.Instance.setRedirectAction(Constants.TEMPLATE_LIST);
 
             if (!classes.CommonUtil.isLoggedIn())
             {

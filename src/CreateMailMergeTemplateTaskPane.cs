@@ -334,10 +334,10 @@ namespace MailMergePlugin
 
         private void processMailMergeTemplate(String fullFileName, ref Document wrdDoc)
         {
-            // The path keeps its trailing backslash, so path + fileName joins the two without
+            // The path keeps its trailing separator, so path + fileName joins the two without
             // adding a separator.
-            String path = CommonUtil.substringIncludeEnd(fullFileName, '\\');
-            String fileName = CommonUtil.substringExcludeStart(fullFileName, '\\');
+            String path = CommonUtil.substringIncludeEnd(fullFileName, System.IO.Path.DirectorySeparatorChar);
+            String fileName = CommonUtil.substringExcludeStart(fullFileName, System.IO.Path.DirectorySeparatorChar);
 
             KeyValuePair selSupportModule = (KeyValuePair)cboModules.SelectedItem;
 
@@ -384,7 +384,7 @@ namespace MailMergePlugin
             //save the template content to server
             SoapAccess soapAccess = new SoapAccess();
             // The description is sent exactly as it is typed in txtDesc, and may be empty.
-            bool result = soapAccess.saveMailMergeTemplate(templateContent, selSupportModule.getKey(), fileName, txtDesc.Text, Properties.Instance.getUserId());
+            bool result = soapAccess.saveMailMergeTemplate(templateContent, selSupportModule.getKey(), fileName, txtDesc.Text, classes.Properties.Instance.getUserId());
 
             if (!result)
             {
@@ -680,7 +680,7 @@ namespace MailMergePlugin
                     parentField = getFieldLabelPath(currentNode, currentNode.Name);
                 }
 
-                WSModuleField[] fields = soapAccess.getModuleFields(selSupportModule.getKey(), Properties.Instance.getUserId(), "", parentField);
+                WSModuleField[] fields = soapAccess.getModuleFields(selSupportModule.getKey(), classes.Properties.Instance.getUserId(), "", parentField);
 
                 if (currentNode == null)
                 {
@@ -1019,7 +1019,7 @@ namespace MailMergePlugin
             try
             {
                 SoapAccess soapAccess = new SoapAccess();
-                KeyValue[] supportModuleArrary = soapAccess.getModules(Properties.Instance.getUserId());
+                KeyValue[] supportModuleArrary = soapAccess.getModules(classes.Properties.Instance.getUserId());
 
                 if (supportModuleArrary != null)
                 {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using MailMergePlugin.classes;
 using MailMergePlugin.MailMergeServiceReference;
 using Message = MailMergePlugin.classes.Message;
+using MailMergeTemplate = MailMergePlugin.MailMergeServiceReference.MailMergeTemplate;
 
 namespace MailMergePlugin
 {
@@ -235,7 +236,7 @@ namespace MailMergePlugin
 
 
                     SoapAccess soapAccess = new SoapAccess();
-                    bool deleteResult = soapAccess.deleteTemplate(lstMailMergeTemplateList.SelectedItem.ToString(), Properties.Instance.getUserId());
+                    bool deleteResult = soapAccess.deleteTemplate(lstMailMergeTemplateList.SelectedItem.ToString(), classes.Properties.Instance.getUserId());
 
                     if (!deleteResult)
                         Message.showTemplateDeleteFailure();
@@ -263,7 +264,7 @@ namespace MailMergePlugin
         {
             lstMailMergeTemplateList.Items.Clear();
             SoapAccess soapAccess = new SoapAccess();
-            MailMergeTemplate[] templates = soapAccess.getTemplateList(Properties.Instance.getUserId(), "");
+            MailMergeTemplate[] templates = soapAccess.getTemplateList(classes.Properties.Instance.getUserId(), "");
             if (templates != null)
             {
                 KeyValuePair pair;
@@ -294,7 +295,7 @@ namespace MailMergePlugin
                     {
                         // The file is fetched and opened before the panes switch, so the create
                         // pane opens in edit mode over that document.
-                        FileUtil.getTemplateFileAndOpen(lstMailMergeTemplateList.SelectedItem.ToString(), Properties.Instance.getUserId());
+                        FileUtil.getTemplateFileAndOpen(lstMailMergeTemplateList.SelectedItem.ToString(), classes.Properties.Instance.getUserId());
                         addinModule.hideMailMergeLoginTaskPane();
                         addinModule.hideMailMergeTemplateTaskPane();
                         addinModule.showCreateMailMergeTemplateTaskPane(true);
@@ -302,7 +303,7 @@ namespace MailMergePlugin
                         SoapAccess soapAccess = new SoapAccess();
                         // The description is fetched separately by template name and passed to the
                         // add-in module.
-                        MailMergeTemplate template = soapAccess.getTemplateInfoByName(lstMailMergeTemplateList.SelectedItem.ToString(), Properties.Instance.getUserId());
+                        MailMergeTemplate template = soapAccess.getTemplateInfoByName(lstMailMergeTemplateList.SelectedItem.ToString(), classes.Properties.Instance.getUserId());
 
                         addinModule.setTemplateDescription(template.description);
 

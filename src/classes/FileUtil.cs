@@ -92,9 +92,8 @@ namespace MailMergePlugin.classes
         /// <returns>A reference to the newly created document.</returns>
         public static Microsoft.Office.Interop.Word.Document addWordDocument(ref object template, ref object newTemplate, ref object documentType, ref object visible)
         {
-            // Attaches to the already running Word instance; this throws if none is registered,
-            // and the exception is not caught here.
-            Microsoft.Office.Interop.Word.Application wrdApp = (Microsoft.Office.Interop.Word.Application)Marshal.GetActiveObject("Word.Application");
+            // Uses the Word application that hosts the add-in; an exception here is not caught.
+            Microsoft.Office.Interop.Word.Application wrdApp = getWordApplication();
             Microsoft.Office.Interop.Word.Document wrdDoc = wrdApp.Documents.Add(ref template, ref newTemplate, ref documentType, ref visible);
 
             return wrdDoc;
@@ -110,7 +109,7 @@ namespace MailMergePlugin.classes
         { 
             try
             {
-                Word.Application wrdApp = (Word.Application)Marshal.GetActiveObject("Word.Application");
+                Word.Application wrdApp = getWordApplication();
 
                 object fileName = fileFullName;
                 // Missing.Value tells Word to use its default for each optional argument it is
@@ -273,6 +272,7 @@ namespace MailMergePlugin.classes
             // The result ends with a separator, so callers may join a file name to it directly.
             string localDataDirectoryName = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) +
                          Path.DirectorySeparatorChar + "Prilanor Inc" + Path.DirectorySeparatorChar; 
+            Directory.CreateDirectory(localDataDirectoryName);
 
             return localDataDirectoryName;
         }//end getMailMergeDataDirectory.
@@ -320,7 +320,7 @@ namespace MailMergePlugin.classes
 
         public static string getModuleFromActiveDocument()
         {
-            Word.Application wrdApp = (Word.Application)Marshal.GetActiveObject("Word.Application");
+            Word.Application wrdApp = getWordApplication();
             Word.Document doc = wrdApp.ActiveDocument;
 
             if (doc == null)
@@ -341,7 +341,7 @@ namespace MailMergePlugin.classes
         public static void checkActiveDocument()
         {
             //be sure that there is an active document
-            Word.Application wrdApp = (Word.Application)Marshal.GetActiveObject("Word.Application");
+            Word.Application wrdApp = getWordApplication();
             // With no documents open, a blank visible document is added so that later
             // ActiveDocument calls have a target.
             if (wrdApp.Documents.Count == 0)
@@ -365,13 +365,13 @@ namespace MailMergePlugin.classes
 
         public static Word.Application getWordApplication()
         {
-            return (Word.Application)Marshal.GetActiveObject("Word.Application");
+            return (Word.Application)AddinModule.CurrentInstance.WordApp;
         }
 
         public static Word.Document getActiveDocument()
         {
             //get active document
-            Word.Application wrdApp = (Word.Application)Marshal.GetActiveObject("Word.Application");
+            Word.Application wrdApp = getWordApplication();
             // ActiveDocument throws when no document is open, so the count is checked first.
             if (wrdApp.Documents.Count > 0)
             {
@@ -389,7 +389,7 @@ namespace MailMergePlugin.classes
         public static void closeAllOpenDocuments()
         {
             //close any open documents
-            Word.Application wrdApp = (Word.Application)Marshal.GetActiveObject("Word.Application");
+            Word.Application wrdApp = getWordApplication();
             
             // Each document goes through closeDocument, which saves changes and swallows errors
             // one by one.

@@ -215,7 +215,7 @@ namespace MailMergePlugin.classes
             }
         }
 
-        public MailMergeTemplate getTemplateInfoByName(string templateName, long userId)
+        public MailMergeServiceReference.MailMergeTemplate getTemplateInfoByName(string templateName, long userId)
 
         {
            MailMergeServicePortTypeClient mailMergeService = null;
@@ -277,7 +277,7 @@ namespace MailMergePlugin.classes
         /// <summary>
         /// A null result means the call failed. Any filter handling happens on the service side.
         /// </summary>
-        public MailMergeTemplate[] getTemplateList(long userId, string filter)
+        public MailMergeServiceReference.MailMergeTemplate[] getTemplateList(long userId, string filter)
         {
             MailMergeServicePortTypeClient mailMergeService = null;
             try
