@@ -14,6 +14,9 @@ static class Program
     static void Main()
     {
         Application.EnableVisualStyles();
+        // Under Mono, a blocking service call on a thread with WinForms' synchronization context
+        // can wait for a continuation posted back to that same thread, so the host installs none.
+        WindowsFormsSynchronizationContext.AutoInstall = false;
         Word.Application word = new Word.Application();
         object missing = Missing.Value, visible = true;
         word.Documents.Add(ref missing, ref missing, ref missing, ref visible);

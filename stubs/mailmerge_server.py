@@ -14,6 +14,7 @@ import base64
 import datetime
 import json
 import os
+import sys
 import tempfile
 import threading
 import xml.etree.ElementTree as ET
@@ -387,11 +388,15 @@ def main():
     p.add_argument("--data", default=os.path.join(here, "mailmerge_data.json"), help="data file (JSON)")
     p.add_argument("--outbox", default=os.path.join(tempfile.gettempdir(), "mailmerge-outbox.txt"),
                    help="file the feedback mails are appended to")
+    p.add_argument("--until-stdin-closes", action="store_true",
+                   help="stop when standard input closes, i.e. when the process that started it is gone")
     args = p.parse_args()
     with open(args.data, encoding="utf-8") as f:
         service = Service(json.load(f), args.outbox)
     server = ThreadingHTTPServer(("127.0.0.1", args.port), Handler)
     server.service = service
+    if args.until_stdin_closes:
+        threading.Thread(target=lambda: (sys.stdin.read(), server.shutdown()), daemon=True).start()
     print("listening on %d" % server.server_address[1], flush=True)
     try:
         server.serve_forever()

@@ -42,12 +42,15 @@ static class Host
         string address = XDocument.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile)
             .Descendants("endpoint").First().Attribute("address").Value;
         Process server = Process.Start(new ProcessStartInfo("python3",
-            "\"" + Path.Combine(Root, "stubs", "mailmerge_server.py") + "\" --port " + new Uri(address).Port + " --outbox \"" + Outbox + "\"")
-        { UseShellExecute = false, RedirectStandardOutput = true });
-        server.StandardOutput.ReadLine();
-        AppDomain.CurrentDomain.DomainUnload += (s, e) => server.Kill();
-        AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { server.Kill(); } catch { } };
+            "\"" + Path.Combine(Root, "stubs", "mailmerge_server.py") + "\" --until-stdin-closes --port " + new Uri(address).Port + " --outbox \"" + Outbox + "\"")
+        { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true });
+        string ready = server.StandardOutput.ReadLine();
+        if (ready == null || !ready.StartsWith("listening on")) throw new Exception("the server replacement did not start on " + address);
+        AppDomain.CurrentDomain.DomainUnload += (s, e) => { try { server.Kill(); } catch { } };
 
+        // Under Mono, a blocking service call on a thread with WinForms' synchronization context
+        // can wait for a continuation posted back to that same thread, so the host installs none.
+        WindowsFormsSynchronizationContext.AutoInstall = false;
         Thread ui = new Thread(() => { foreach (Action a in work.GetConsumingEnumerable()) a(); }) { IsBackground = true };
         ui.SetApartmentState(ApartmentState.STA);
         ui.Start();
@@ -134,6 +137,7 @@ static class Host
     {
         List<string> shown = new List<string>();
         HashSet<Form> seen = new HashSet<Form>();
+        Exception failure = null;
         FieldInfo text = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic)
             .GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
         using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
@@ -146,11 +150,16 @@ static class Host
                 bool box = text.DeclaringType.IsInstanceOfType(form);
                 shown.Add(box ? form.Text + ": " + text.GetValue(form) : form.Text);
                 Action<Form> answer = shown.Count <= answers.Length ? answers[shown.Count - 1] : f => f.DialogResult = DialogResult.Cancel;
-                form.BeginInvoke((Action)(() => answer(form)));
+                form.BeginInvoke((Action)(() =>
+                {
+                    try { answer(form); }
+                    catch (Exception error) { failure = failure ?? error; form.DialogResult = DialogResult.Cancel; }
+                }));
             };
             timer.Start();
             action();
         }
+        if (failure != null) throw new Exception("answering " + string.Join(" / ", shown) + ": " + failure.Message, failure);
         return shown;
     }
 
@@ -160,6 +169,12 @@ static class Host
     }
 
     public static readonly Action<Form> Ok = Press(DialogResult.OK), Yes = Press(DialogResult.Yes), No = Press(DialogResult.No);
+
+    /// <summary>Calls a control's own handler, as the event it handles would.</summary>
+    public static void Call(object owner, string method, params object[] args)
+    {
+        owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
+    }
 
     public static void Click(object owner, string button)
     {
