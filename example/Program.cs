@@ -17,6 +17,8 @@ static class Program
         // Under Mono, a blocking service call on a thread with WinForms' synchronization context
         // can wait for a continuation posted back to that same thread, so the host installs none.
         WindowsFormsSynchronizationContext.AutoInstall = false;
+        // Like Word, the host reports an add-in's failure instead of closing.
+        Application.ThreadException += (s, e) => MessageBox.Show(e.Exception.Message, "Add-in error");
         Word.Application word = new Word.Application();
         object missing = Missing.Value, visible = true;
         word.Documents.Add(ref missing, ref missing, ref missing, ref visible);

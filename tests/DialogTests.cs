@@ -11,11 +11,6 @@ using Word = Microsoft.Office.Interop.Word;
 /// <summary>Jobs 6, 9 and 10: the template list, the merge dialog and Feedback.</summary>
 public class DialogTests
 {
-    private static void saveTemplate(string name, string text, string description = "")
-    {
-        Assert.True(new SoapAccess().saveMailMergeTemplate(Encoding.UTF8.GetBytes(text), "Contacts", name, description, Properties.Instance.getUserId()));
-    }
-
     private static string[] templateNames()
     {
         return new SoapAccess().getTemplateList(Properties.Instance.getUserId(), "").Select(t => t.templateName).ToArray();
@@ -60,8 +55,8 @@ public class DialogTests
             Word.Application word;
             AddinModule addin = Host.Load(out word);
             Host.SignIn("sales", "sales456");
-            saveTemplate("template_Contacts-a.dot", "a");
-            saveTemplate("template_Contacts-b.dot", "b");
+            Host.SaveTemplate("template_Contacts-a.dot", "a");
+            Host.SaveTemplate("template_Contacts-b.dot", "b");
             var shown = Host.Drive(() => Host.Find<ADXRibbonButton>(addin, "Merge Templates").PerformClick(),
                 f =>
                 {
@@ -102,7 +97,7 @@ public class DialogTests
             AddinModule addin = Host.Load(out word);
             Host.SignIn();
             string name = "template_Contacts-merge.dot";
-            saveTemplate(name, "Dear «firstname» of «account➜name»");
+            Host.SaveTemplate(name, "Dear «firstname» of «account➜name»");
             Form merge = null;
             var shown = Host.Drive(() => Host.Find<ADXRibbonButton>(addin, "Start Mail Merge").PerformClick(),
                 f =>
@@ -143,7 +138,7 @@ public class DialogTests
             Word.Application word;
             Host.Load(out word);
             Host.SignIn();
-            saveTemplate("template_Contacts-missing.dot", "«firstname»");
+            Host.SaveTemplate("template_Contacts-missing.dot", "«firstname»");
             CreateMailMergeDocument merge = new CreateMailMergeDocument("template_Contacts-missing.dot");
             merge.Show();
             var shown = Host.Drive(() =>

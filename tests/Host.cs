@@ -111,6 +111,13 @@ static class Host
         Assert.True(new MailMergePlugin.classes.SoapAccess().login(user, password, "", "").loginSuccess);
     }
 
+    /// <summary>Stores a Contacts template for the signed-in user, as the create pane uploads one.</summary>
+    public static void SaveTemplate(string name, string text, string description = "")
+    {
+        Assert.True(new MailMergePlugin.classes.SoapAccess().saveMailMergeTemplate(System.Text.Encoding.UTF8.GetBytes(text), "Contacts", name, description,
+            MailMergePlugin.classes.Properties.Instance.getUserId()));
+    }
+
     public static T Control<T>(object owner, string name) where T : class
     {
         FieldInfo field = owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);

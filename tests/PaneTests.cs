@@ -11,11 +11,6 @@ using Word = Microsoft.Office.Interop.Word;
 /// <summary>Jobs 4, 5, 7, 8 and 13: sign-in, creating and editing a template, Start Mail Merge and the template pane.</summary>
 public class PaneTests
 {
-    private static void saveTemplate(string name, string text, string description = "")
-    {
-        Assert.True(new SoapAccess().saveMailMergeTemplate(Encoding.UTF8.GetBytes(text), "Contacts", name, description, Properties.Instance.getUserId()));
-    }
-
     private static LoginMailMergeTaskPane fillSignIn(string password)
     {
         LoginMailMergeTaskPane login = Host.Pane<LoginMailMergeTaskPane>();
@@ -187,7 +182,7 @@ public class PaneTests
             AddinModule addin = Host.Load(out word);
             Host.SignIn();
             string name = "template_Contacts-edit.dot";
-            saveTemplate(name, "Hello «firstname»", "first line\r\nsecond line");
+            Host.SaveTemplate(name, "Hello «firstname»", "first line\r\nsecond line");
             Host.Drive(() => Host.Find<ADXRibbonButton>(addin, "Merge Templates").PerformClick(), f =>
             {
                 ListBox list = Host.Control<ListBox>(f, "lstTemplates");
@@ -234,8 +229,8 @@ public class PaneTests
             Word.Application word;
             AddinModule addin = Host.Load(out word);
             Host.SignIn("sales", "sales456");
-            saveTemplate("template_Contacts-one.dot", "One «firstname»");
-            saveTemplate("template_Contacts-two.dot", "Two «lastname»");
+            Host.SaveTemplate("template_Contacts-one.dot", "One «firstname»");
+            Host.SaveTemplate("template_Contacts-two.dot", "Two «lastname»");
             addin.showMailMergeTemplateTaskPane();
             ShowMailMergeTemplateTaskPane pane = Host.Pane<ShowMailMergeTemplateTaskPane>();
             ListBox list = Host.Control<ListBox>(pane, "lstMailMergeTemplateList");
