@@ -319,9 +319,7 @@ namespace MailMergePlugin
             string source = (string)cboSource.SelectedItem;
             long listId = selectedListId();
             SoapAccess soapAccess = new SoapAccess();
-            // Only the file name part is used locally, so a template name cannot point outside the
-            // data directory.
-            string localName = Path.GetFileName(templateFileName);
+            string localName = templateFileName;
             string dataDir = FileUtil.getMailMergeDataDirectory();
             string templatePath = dataDir + localName;
 
