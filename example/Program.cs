@@ -107,12 +107,13 @@ class HostWindow : Form
     }
 
     // The add-in changes documents from its panes, so the window follows Word's active document;
-    // the caret in the text box is Word's selection.
+    // the caret in the text box is Word's selection. Both hold a line break as LF alone, as Mono's
+    // TextBox holds a typed one, so the caret's index is Word's.
     private void showDocument()
     {
         Word.Document doc = word.ActiveDocument;
         string name = doc == null ? "(no document)" : doc.Name + (doc.Path == "" ? "" : "  —  " + doc.Path);
-        string text = doc == null ? "" : doc.Content.Text.Replace("\r\n", "\n").Replace("\n", "\r\n");
+        string text = doc == null ? "" : doc.Content.Text.Replace("\r\n", "\n");
         documentName.Text = name;
         if (documentText.Text != text)
         {
