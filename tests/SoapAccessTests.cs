@@ -5,16 +5,11 @@ using Xunit;
 /// <summary>What the jobs rest on in the service, reached through SoapAccess as the add-in calls it.</summary>
 public class SoapAccessTests
 {
-    private static SoapAccess signIn()
-    {
-        Host.Run(() => Host.SignIn());
-        return new SoapAccess();
-    }
-
     [Fact]
     public void SignInStoresTheUserOnlyWhenTheServerAcceptsIt()
     {
-        SoapAccess soap = signIn();
+        Host.Run(() => Host.SignIn());
+        SoapAccess soap = new SoapAccess();
         LoginInfo wrong = soap.login("nobody", "x", "", "");
         Assert.False(wrong.loginSuccess);
         Assert.Equal("Unknown user", wrong.message);
