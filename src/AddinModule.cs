@@ -667,6 +667,7 @@ namespace MailMergePlugin
                     // closes.
                     Feedback feedbackForm = new Feedback();
                     feedbackForm.ShowDialog();
+                    feedbackForm.Dispose();
 
                 }
             }
@@ -796,6 +797,7 @@ namespace MailMergePlugin
 
                     Feedback feedbackForm = new Feedback();
                     feedbackForm.ShowDialog();
+                    feedbackForm.Dispose();
 
                 }
             }
@@ -893,30 +895,32 @@ namespace MailMergePlugin
             hideCreateMailMergeTemplateTaskPane();   
 
             MailMergeTemplateList mailMergeTamplateListForm = new MailMergeTemplateList();
-            mailMergeTamplateListForm.ShowDialog();
-
-
-            // The action strings must match, character for character, the values the list form
-            // returns. A value matching none of them, such as a closed dialog, falls through to
-            // Dispose with no further step.
-            if ("Edit".Equals(mailMergeTamplateListForm.getAction()))
+            try
             {
+                mailMergeTamplateListForm.ShowDialog();
 
-                FileUtil.getTemplateFileAndOpen(mailMergeTamplateListForm.getTemplateFileName(), classes.Properties.Instance.getUserId());
 
-                // The edit pane must be shown before its description is set, because
-                // setTemplateDescription reads the pane's current instance. The template file is
-                // opened just before, and true is passed so that this newly opened document is not
-                // closed.
-                showCreateMailMergeTemplateTaskPane(true);
+                // The action strings must match, character for character, the values the list form
+                // returns. A value matching none of them, such as a closed dialog, falls through to
+                // Dispose with no further step.
+                if ("Edit".Equals(mailMergeTamplateListForm.getAction()))
+                {
 
-                SoapAccess soapAccess = new SoapAccess();
+                    FileUtil.getTemplateFileAndOpen(mailMergeTamplateListForm.getTemplateFileName(), classes.Properties.Instance.getUserId());
 
-                // The description is fetched by template name and user id, the same pair used to
-                // open the file above.
-                MailMergeServiceReference.MailMergeTemplate mailMergeTemplate = soapAccess.getTemplateInfoByName(mailMergeTamplateListForm.getTemplateFileName(), classes.Properties.Instance.getUserId());
+                    // The edit pane must be shown before its description is set, because
+                    // setTemplateDescription reads the pane's current instance. The template file is
+                    // opened just before, and true is passed so that this newly opened document is not
+                    // closed.
+                    showCreateMailMergeTemplateTaskPane(true);
 
-                setTemplateDescription(mailMergeTemplate.description);
+                    SoapAccess soapAccess = new SoapAccess();
+
+                    // The description is fetched by template name and user id, the same pair used to
+                    // open the file above.
+                    MailMergeServiceReference.MailMergeTemplate mailMergeTemplate = soapAccess.getTemplateInfoByName(mailMergeTamplateListForm.getTemplateFileName(), classes.Properties.Instance.getUserId());
+
+                    setTemplateDescription(mailMergeTemplate.description);
                
 
 
@@ -928,32 +932,36 @@ namespace MailMergePlugin
 
 
 
-            }
-            else if ("Start Mail Merge".Equals(mailMergeTamplateListForm.getAction()))
-            {
+                }
+                else if ("Start Mail Merge".Equals(mailMergeTamplateListForm.getAction()))
+                {
 
-                // The merge dialog takes only the chosen template's file name.
-                CreateMailMergeDocument createMailMergeDocument = new CreateMailMergeDocument(mailMergeTamplateListForm.getTemplateFileName());
-                createMailMergeDocument.ShowDialog();
+                    // The merge dialog takes only the chosen template's file name.
+                    CreateMailMergeDocument createMailMergeDocument = new CreateMailMergeDocument(mailMergeTamplateListForm.getTemplateFileName());
+                    createMailMergeDocument.ShowDialog();
+                    createMailMergeDocument.Dispose();
 
                                 
 
-            }
-            else if ("Create Mail Merge Template".Equals(mailMergeTamplateListForm.getAction()))
-            {
-                // Cleared here because this branch acts like a signed-in create-template click.
-                classes.Properties.Instance.setRedirectAction(null);
+                }
+                else if ("Create Mail Merge Template".Equals(mailMergeTamplateListForm.getAction()))
+                {
+                    // Cleared here because this branch acts like a signed-in create-template click.
+                    classes.Properties.Instance.setRedirectAction(null);
 
-                hideMailMergeTemplateTaskPane();
+                    hideMailMergeTemplateTaskPane();
 
-                showCreateMailMergeTemplateTaskPane(false);
+                    showCreateMailMergeTemplateTaskPane(false);
 
                 
+                }
             }
-
-            // A form shown with ShowDialog is not disposed when it closes, so it is disposed here
-            // once its action and file name have been read.
-            mailMergeTamplateListForm.Dispose();
+            finally
+            {
+                // A form shown with ShowDialog is not disposed when it closes, so it is disposed here
+                // once its action and file name have been read, or a step above has failed.
+                mailMergeTamplateListForm.Dispose();
+            }
 
             
         }

@@ -308,8 +308,13 @@ namespace MailMergePlugin
                     return;
                 }
 
-                // This assumes a module has been selected; SelectedItem is null otherwise.
+                // SelectedItem is null until a module has been selected.
                 KeyValuePair selSupportModule = (KeyValuePair)cboModules.SelectedItem;
+                if (selSupportModule == null)
+                {
+                    Message.showNoModuleSelection();
+                    return;
+                }
 
                 // If the active document's name already contains the module key, it is saved again
                 // under its own path, with no dialog shown.
@@ -398,6 +403,7 @@ namespace MailMergePlugin
             {
                 CreateMailMergeDocument createMailMergeDocument = new CreateMailMergeDocument(fileName);
                 createMailMergeDocument.ShowDialog();
+                createMailMergeDocument.Dispose();
             }
 
             this.addinModule.hideCreateMailMergeTemplateTaskPane();
@@ -1068,8 +1074,8 @@ namespace MailMergePlugin
 
         public void setTemplateDescription(String templateDescription)
         {
-            // Each CR and each LF character is a separator on its own.
-            txtDesc.Lines = templateDescription.Split(System.Environment.NewLine.ToCharArray());
+            // Each line break is one separator, so a CR LF pair ends a single line.
+            txtDesc.Lines = templateDescription.Split(new String[] { System.Environment.NewLine }, StringSplitOptions.None);
         }
 
     }

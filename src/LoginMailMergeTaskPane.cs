@@ -234,6 +234,7 @@ namespace MailMergePlugin
                 // This runs modally, so the redirect action is cleared only after the feedback
                 // dialog is closed.
                 fb.ShowDialog();
+                fb.Dispose();
             }
             else if (Constants.TEMPLATE_LIST.Equals(requestAction))
             {

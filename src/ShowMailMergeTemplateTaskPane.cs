@@ -202,6 +202,7 @@ namespace MailMergePlugin
                         // the same string that delete and edit send to the server.
                         CreateMailMergeDocument createMailMergeDocument = new CreateMailMergeDocument(lstMailMergeTemplateList.SelectedItem.ToString());
                         createMailMergeDocument.ShowDialog();
+                        createMailMergeDocument.Dispose();
                     }
                 }
             }

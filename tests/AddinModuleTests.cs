@@ -85,11 +85,22 @@ public class AddinModuleTests
                         Host.Drive(() => Host.Find<ADXCommandBarButton>(addin, caption).PerformClick(), Host.Ok));
                     Assert.Null(Host.Pane<LoginMailMergeTaskPane>());
                 }
+                // A newer framework, or a later service pack, meets the requirement too.
+                Registry.LocalMachine.CreateSubKey(ndp + "\\v4.0");
+                Assert.Empty(Host.Drive(() => Host.Find<ADXRibbonButton>(addin, "Feedback").PerformClick()));
+                Assert.NotNull(Host.Pane<LoginMailMergeTaskPane>());
+                addin.hideMailMergeLoginTaskPane();
+                Registry.LocalMachine.DeleteSubKeyTree(ndp + "\\v4.0");
+                Registry.LocalMachine.CreateSubKey(ndp + "\\v3.5").SetValue("SP", 2);
+                Assert.Empty(Host.Drive(() => Host.Find<ADXRibbonButton>(addin, "Feedback").PerformClick()));
+                Assert.NotNull(Host.Pane<LoginMailMergeTaskPane>());
             }
             finally
             {
+                Registry.LocalMachine.DeleteSubKeyTree(ndp + "\\v4.0", false);
                 Registry.LocalMachine.CreateSubKey(ndp + "\\v3.5").SetValue("SP", 1);
             }
+            addin.hideMailMergeLoginTaskPane();
             Assert.Empty(Host.Drive(() => Host.Find<ADXRibbonButton>(addin, "Feedback").PerformClick()));
             Assert.NotNull(Host.Pane<LoginMailMergeTaskPane>());
         });

@@ -143,6 +143,9 @@ public class PaneTests
             Word.Application word;
             AddinModule addin = Host.Load(out word);
             Host.SignIn();
+            Host.Find<ADXRibbonButton>(addin, "Create Mail Merge Template").PerformClick();
+            Assert.Equal(new[] { "Select a Module: You must select a module." },
+                Host.Drive(() => Host.Click(Host.Pane<CreateMailMergeTemplateTaskPane>(), "btnSaveTemplate"), Host.Ok));
             CreateMailMergeTemplateTaskPane pane = createPane(addin, "Cases");
             string folder = Path.Combine(Host.Registry, "..", "saved");
             Directory.CreateDirectory(folder);

@@ -103,15 +103,19 @@ namespace MailMergePlugin.classes {
                     }
 
                     try {
-                        SPNum = Convert.ToInt32(NetFrameworkKey.OpenSubKey(frameVersion).GetValue("SP", 0));
+                        using (RegistryKey versionKey = NetFrameworkKey.OpenSubKey(frameVersion)) {
+                            SPNum = Convert.ToInt32(versionKey.GetValue("SP", 0));
+                        }
                     } 
                     catch {}
 
-                    if ((versionNum == required.FrameworkVersion) && (SPNum == required.ServicePack)) {
+                    // A newer framework, or the same one with a later service pack, meets it too.
+                    if ((versionNum > required.FrameworkVersion) || ((versionNum == required.FrameworkVersion) && (SPNum >= required.ServicePack))) {
                         retVal = true;
                         break;
                     }
                 } // for
+                NetFrameworkKey.Close();
             } 
             catch (Exception ex) {
                 string _ex = "Error occured:" + ex.Message;
@@ -136,15 +140,19 @@ namespace MailMergePlugin.classes {
 
                 string[] frameworkVersions = NetFrameworkKey.GetSubKeyNames();
 
-                double versionNum = Convert.ToDouble(frameworkVersions[frameworkVersions.Length - 1].Remove(0, 1), System.Globalization.CultureInfo.InvariantCulture);
+                // Only the major and minor numbers are read: "v2.0.50727" gives 2.0.
+                double versionNum = Convert.ToDouble(System.Text.RegularExpressions.Regex.Match(frameworkVersions[frameworkVersions.Length - 1].Remove(0, 1), @"^\d+(\.\d+)?").Value, System.Globalization.CultureInfo.InvariantCulture);
                 retValue.FrameworkVersion = versionNum;
 
                 int SPNum = 0;
                 try {
-                    SPNum = Convert.ToInt32(NetFrameworkKey.OpenSubKey(frameworkVersions[frameworkVersions.Length - 1]).GetValue("SP", 0));
+                    using (RegistryKey versionKey = NetFrameworkKey.OpenSubKey(frameworkVersions[frameworkVersions.Length - 1])) {
+                        SPNum = Convert.ToInt32(versionKey.GetValue("SP", 0));
+                    }
                 }
                 catch {}
                 retValue.ServicePack = SPNum;
+                NetFrameworkKey.Close();
             }
             catch (Exception ex) {
                 string _ex = "Error occured:" + ex.Message;
@@ -240,6 +248,9 @@ namespace MailMergePlugin.classes {
                 }
             }
             catch {
+            }
+            if (regKey != null) {
+                regKey.Close();
             }
             //search in HKEY_LOCAL_MACHINE [second to consider installations that are Installed on First Use]
             regKey = Registry.LocalMachine;

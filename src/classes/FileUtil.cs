@@ -57,10 +57,11 @@ namespace MailMergePlugin.classes
         /// <returns>True if file successfully created or updated, false otherwise.</returns>
         public static bool saveBytesToLocalFile(String fileFullName, byte[] fileContent)
         {
+            FileStream fileStream = null;
             try
             {
                 // FileMode.Create truncates an existing file, so older content is fully replaced.
-                FileStream fileStream = new FileStream(fileFullName, FileMode.Create, FileAccess.ReadWrite);
+                fileStream = new FileStream(fileFullName, FileMode.Create, FileAccess.ReadWrite);
                 BinaryWriter binaryWriter = new BinaryWriter(fileStream);
 
                 binaryWriter.Write(fileContent);
@@ -77,6 +78,14 @@ namespace MailMergePlugin.classes
                 // Any failure, including a null content array or a missing directory, is reported
                 // only as false.
                 return false;
+            }
+            finally
+            {
+                // A failed write still releases the file.
+                if (fileStream != null)
+                {
+                    fileStream.Close();
+                }
             }
 
             return true;
@@ -320,8 +329,7 @@ namespace MailMergePlugin.classes
 
         public static string getModuleFromActiveDocument()
         {
-            Word.Application wrdApp = getWordApplication();
-            Word.Document doc = wrdApp.ActiveDocument;
+            Word.Document doc = getActiveDocument();
 
             if (doc == null)
             {

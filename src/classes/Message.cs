@@ -182,6 +182,16 @@ namespace MailMergePlugin.classes
             return MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
+        public static DialogResult showNoModuleSelection()
+        {
+            string message;
+            string caption;
+
+            message = "You must select a module.";
+            caption = "Select a Module";
+            return MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
         public static DialogResult showNoSourceListSelection()
         {
             string message;

@@ -367,7 +367,9 @@ namespace MailMergePlugin.classes
                 }
                 catch (Exception e)
                 {
+                    // A faulted client cannot be closed; aborting it releases its channel.
                     Logger.log("cleanup:mailMergeService " + e.Message); 
+                    mailMergeService.Abort();
                 }
             }
         }
