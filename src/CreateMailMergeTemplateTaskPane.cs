@@ -38,7 +38,7 @@ namespace MailMergePlugin
         protected System.Windows.Forms.TreeNode m_lastNode;
         //keep track of the first node that is selected
         protected System.Windows.Forms.TreeNode m_firstNode;
-        private AddinModule addinModule = (AddinModule)AddinModule.CurrentInstance;
+        private AddinModule addinModule = AddinModule.CurrentInstance;
         private Label label1;
         private TextBox txtDesc;
         private bool isAutoExpand = false;
@@ -262,7 +262,7 @@ namespace MailMergePlugin
             // Changing module puts the filter back into its grey hint state, so the old search
             // text is not applied to the new module.
             txtFilter.Text = Constants.HINT_TEXT;
-            txtFilter.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            txtFilter.ForeColor = System.Drawing.Color.FromArgb(204, 204, 204);
             showingHint = true;
             // The backup tree is cleared so that it is rebuilt only from the newly selected
             // module's fields. Search works only on fields that were loaded into this backup.
@@ -1062,7 +1062,7 @@ namespace MailMergePlugin
             if (!showingHint && txtFilter.Text.Length == 0)
             {
                 txtFilter.Text = Constants.HINT_TEXT;
-                txtFilter.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+                txtFilter.ForeColor = System.Drawing.Color.FromArgb(204, 204, 204);
                 showingHint = true;
             }
         }

@@ -273,7 +273,7 @@ namespace MailMergePlugin
         {
             // Text is selected only when focus arrives by keyboard; a mouse click keeps its caret
             // position.
-            if ((Control.MouseButtons.Equals(MouseButtons.None) == true))
+            if (Control.MouseButtons == MouseButtons.None)
             {
                 txtUserName.SelectAll();
             }
@@ -282,7 +282,7 @@ namespace MailMergePlugin
         private void mskTxtPassword_Enter(object sender, EventArgs e)
         {
             // Same keyboard-only rule as the user name box.
-            if ((Control.MouseButtons.Equals(MouseButtons.None) == true))
+            if (Control.MouseButtons == MouseButtons.None)
             {
                 mskTxtPassword.SelectAll();
             }

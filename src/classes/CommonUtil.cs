@@ -93,10 +93,7 @@ namespace MailMergePlugin.classes {
                             version = trimmedFrameVersion;
                         }
 
-                        double _resultTemp = 0;
-                        if (double.TryParse(version, NumberStyles.Float, CultureInfo.InvariantCulture, out _resultTemp) == true) {
-                            versionNum = (double)_resultTemp;
-                        }
+                        double.TryParse(version, NumberStyles.Float, CultureInfo.InvariantCulture, out versionNum);
                     }
                     catch {
                         versionNum = 0;

@@ -125,21 +125,7 @@ namespace MailMergePlugin.classes
                 // passed for.
                 object missing = Missing.Value;                
                 object isReadOnly = false;
-                object chckCompatibility = missing;
-                object newTemplate = missing;
-                object format = missing;
-
-                object passWordDoc = missing;
-                object passWordTemplate = missing;
-                object isRevert = missing;
-                object writePasswordDoc = missing;
-                object writePasswordTemplate = missing;
-
                 object isVisible = visible;
-                object openConflictDoc = missing;
-                object openAndRepair = missing;
-                object documentDirection = missing;
-                object noEncodingDialog = missing;
 
                 // The twelfth positional argument is Visible; the ones before it keep Word's
                 // defaults apart from ReadOnly set to false.
