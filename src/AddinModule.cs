@@ -894,19 +894,19 @@ namespace MailMergePlugin
 
             hideCreateMailMergeTemplateTaskPane();   
 
-            MailMergeTemplateList mailMergeTamplateListForm = new MailMergeTemplateList();
+            MailMergeTemplateList mailMergeTemplateListForm = new MailMergeTemplateList();
             try
             {
-                mailMergeTamplateListForm.ShowDialog();
+                mailMergeTemplateListForm.ShowDialog();
 
 
                 // The action strings must match, character for character, the values the list form
                 // returns. A value matching none of them, such as a closed dialog, falls through to
                 // Dispose with no further step.
-                if ("Edit".Equals(mailMergeTamplateListForm.getAction()))
+                if ("Edit".Equals(mailMergeTemplateListForm.getAction()))
                 {
 
-                    FileUtil.getTemplateFileAndOpen(mailMergeTamplateListForm.getTemplateFileName(), classes.Properties.Instance.getUserId());
+                    FileUtil.getTemplateFileAndOpen(mailMergeTemplateListForm.getTemplateFileName(), classes.Properties.Instance.getUserId());
 
                     // The edit pane must be shown before its description is set, because
                     // setTemplateDescription reads the pane's current instance. The template file is
@@ -918,7 +918,7 @@ namespace MailMergePlugin
 
                     // The description is fetched by template name and user id, the same pair used to
                     // open the file above.
-                    MailMergeServiceReference.MailMergeTemplate mailMergeTemplate = soapAccess.getTemplateInfoByName(mailMergeTamplateListForm.getTemplateFileName(), classes.Properties.Instance.getUserId());
+                    MailMergeServiceReference.MailMergeTemplate mailMergeTemplate = soapAccess.getTemplateInfoByName(mailMergeTemplateListForm.getTemplateFileName(), classes.Properties.Instance.getUserId());
 
                     setTemplateDescription(mailMergeTemplate.description);
                
@@ -933,18 +933,18 @@ namespace MailMergePlugin
 
 
                 }
-                else if ("Start Mail Merge".Equals(mailMergeTamplateListForm.getAction()))
+                else if ("Start Mail Merge".Equals(mailMergeTemplateListForm.getAction()))
                 {
 
                     // The merge dialog takes only the chosen template's file name.
-                    CreateMailMergeDocument createMailMergeDocument = new CreateMailMergeDocument(mailMergeTamplateListForm.getTemplateFileName());
+                    CreateMailMergeDocument createMailMergeDocument = new CreateMailMergeDocument(mailMergeTemplateListForm.getTemplateFileName());
                     createMailMergeDocument.ShowDialog();
                     createMailMergeDocument.Dispose();
 
                                 
 
                 }
-                else if ("Create Mail Merge Template".Equals(mailMergeTamplateListForm.getAction()))
+                else if ("Create Mail Merge Template".Equals(mailMergeTemplateListForm.getAction()))
                 {
                     // Cleared here because this branch acts like a signed-in create-template click.
                     classes.Properties.Instance.setRedirectAction(null);
@@ -960,7 +960,7 @@ namespace MailMergePlugin
             {
                 // A form shown with ShowDialog is not disposed when it closes, so it is disposed here
                 // once its action and file name have been read, or a step above has failed.
-                mailMergeTamplateListForm.Dispose();
+                mailMergeTemplateListForm.Dispose();
             }
 
             

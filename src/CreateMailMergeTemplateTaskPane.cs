@@ -26,7 +26,7 @@ namespace MailMergePlugin
         private System.Windows.Forms.Label lblFields;
         private System.Windows.Forms.Button btnAddFields;
         private System.Windows.Forms.Button btnSaveTemplate;
-        private System.Windows.Forms.Button btnCanel;
+        private System.Windows.Forms.Button btnCancel;
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.SaveFileDialog saveFileDialog;
         private TextBox txtFilter;
@@ -39,7 +39,7 @@ namespace MailMergePlugin
         //keep track of the first node that is selected
         protected System.Windows.Forms.TreeNode m_firstNode;
         private AddinModule addinModule = AddinModule.CurrentInstance;
-        private Label label1;
+        private Label lblDesc;
         private TextBox txtDesc;
         private bool isAutoExpand = false;
 
@@ -106,12 +106,12 @@ namespace MailMergePlugin
             this.lblFields = new System.Windows.Forms.Label();
             this.btnAddFields = new System.Windows.Forms.Button();
             this.btnSaveTemplate = new System.Windows.Forms.Button();
-            this.btnCanel = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
             this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();
             this.txtFilter = new System.Windows.Forms.TextBox();
             this.treeViewFields = new System.Windows.Forms.TreeView();
             this.backupTreeViewFields = new System.Windows.Forms.TreeView();
-            this.label1 = new System.Windows.Forms.Label();
+            this.lblDesc = new System.Windows.Forms.Label();
             this.txtDesc = new System.Windows.Forms.TextBox();
             this.SuspendLayout();
             // 
@@ -167,16 +167,16 @@ namespace MailMergePlugin
             this.btnSaveTemplate.UseVisualStyleBackColor = false;
             this.btnSaveTemplate.Click += new System.EventHandler(this.btnSaveTemplate_Click);
             // 
-            // btnCanel
+            // btnCancel
             // 
-            this.btnCanel.BackColor = System.Drawing.SystemColors.ButtonFace;
-            this.btnCanel.Location = new System.Drawing.Point(169, 547);
-            this.btnCanel.Name = "btnCanel";
-            this.btnCanel.Size = new System.Drawing.Size(63, 23);
-            this.btnCanel.TabIndex = 7;
-            this.btnCanel.Text = "Cancel";
-            this.btnCanel.UseVisualStyleBackColor = false;
-            this.btnCanel.Click += new System.EventHandler(this.btnCanel_Click);
+            this.btnCancel.BackColor = System.Drawing.SystemColors.ButtonFace;
+            this.btnCancel.Location = new System.Drawing.Point(169, 547);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(63, 23);
+            this.btnCancel.TabIndex = 7;
+            this.btnCancel.Text = "Cancel";
+            this.btnCancel.UseVisualStyleBackColor = false;
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // saveFileDialog
             // 
@@ -209,14 +209,14 @@ namespace MailMergePlugin
             this.treeViewFields.AfterSelect += new TreeViewEventHandler(treeViewFields_AfterSelect);
             this.treeViewFields.BeforeSelect += new TreeViewCancelEventHandler(treeViewFields_BeforeSelect);
             // 
-            // label1
+            // lblDesc
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(2, 40);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(35, 13);
-            this.label1.TabIndex = 17;
-            this.label1.Text = "Desc:";
+            this.lblDesc.AutoSize = true;
+            this.lblDesc.Location = new System.Drawing.Point(2, 40);
+            this.lblDesc.Name = "lblDesc";
+            this.lblDesc.Size = new System.Drawing.Size(35, 13);
+            this.lblDesc.TabIndex = 17;
+            this.lblDesc.Text = "Desc:";
             // 
             // txtDesc
             // 
@@ -234,10 +234,10 @@ namespace MailMergePlugin
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
             this.ClientSize = new System.Drawing.Size(244, 574);
             this.Controls.Add(this.txtDesc);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.lblDesc);
             this.Controls.Add(this.treeViewFields);
             this.Controls.Add(this.txtFilter);
-            this.Controls.Add(this.btnCanel);
+            this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnSaveTemplate);
             this.Controls.Add(this.btnAddFields);
             this.Controls.Add(this.lblFields);
@@ -288,7 +288,7 @@ namespace MailMergePlugin
             }
         }
 
-        private void btnCanel_Click(object sender, System.EventArgs e)
+        private void btnCancel_Click(object sender, System.EventArgs e)
         {
             this.addinModule.hideCreateMailMergeTemplateTaskPane();
 
@@ -499,7 +499,7 @@ namespace MailMergePlugin
                     {
                         //set isAutoExpand to true value and expand all nodes recursively
                         isAutoExpand = true;
-                        explandAllLeafNodes(null);
+                        expandAllLeafNodes(null);
                         isAutoExpand = false;
                     }
                     else
@@ -512,7 +512,7 @@ namespace MailMergePlugin
             }
         }
 
-        private void explandAllLeafNodes(TreeNode parentNode)
+        private void expandAllLeafNodes(TreeNode parentNode)
         {
             foreach (TreeNode tn in parentNode == null ? treeViewFields.Nodes : parentNode.Nodes)
             {
@@ -525,7 +525,7 @@ namespace MailMergePlugin
                 }
 
                 //recursive invocation
-                if (tn != null) explandAllLeafNodes(tn);
+                if (tn != null) expandAllLeafNodes(tn);
             }
         }
 
@@ -1025,11 +1025,11 @@ namespace MailMergePlugin
             try
             {
                 SoapAccess soapAccess = new SoapAccess();
-                KeyValue[] supportModuleArrary = soapAccess.getModules(classes.Properties.Instance.getUserId());
+                KeyValue[] supportModuleArray = soapAccess.getModules(classes.Properties.Instance.getUserId());
 
-                if (supportModuleArrary != null)
+                if (supportModuleArray != null)
                 {
-                    foreach (KeyValue kv in supportModuleArrary)
+                    foreach (KeyValue kv in supportModuleArray)
                     {
                         this.cboModules.Items.Add(new KeyValuePair(kv.key, kv.value));
                     }

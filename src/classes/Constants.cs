@@ -38,7 +38,7 @@ namespace MailMergePlugin.classes
         /// <summary>
         /// Heights of the merge form when it is collapsed and when it is expanded in each layout.
         /// </summary>
-        public static int CLAPSED_MERGE_FORM_HEIGHT = 100;
+        public static int COLLAPSED_MERGE_FORM_HEIGHT = 100;
         public static int EXPANDED_MERGE_FORM_CONTACT_ONLY_HEIGHT = 490;
         public static int EXPANDED_MERGE_FORM_CONTACT_FULL_CAMPAIGN_HEIGHT = 580;
         public static int EXPANDED_MERGE_FORM_CONTACT_HALF_CAMPAIGN_HEIGHT = 200;

@@ -108,7 +108,7 @@ namespace MailMergePlugin.classes
         /// The parameters are passed through unchanged to the service, in the same order.
         /// </summary>
         public SourceListContent getModuleFieldsValues(string module, string source, long sourceId,
-            long userId, string [] fieldLabelPaths, string templateMame, bool addContactLog,
+            long userId, string [] fieldLabelPaths, string templateName, bool addContactLog,
             SourceListQuery sourceListQuery, string[] selectedSourceContentList)
         {
             MailMergeServicePortTypeClient mailMergeService = null;
@@ -116,7 +116,7 @@ namespace MailMergePlugin.classes
             {
                 mailMergeService = getService(MAIL_MERGE_SERVICE_END_POINT);
                 return mailMergeService.getModuleFieldsValues(module, source, sourceId, userId, 
-                        fieldLabelPaths, templateMame, addContactLog, sourceListQuery, selectedSourceContentList);
+                        fieldLabelPaths, templateName, addContactLog, sourceListQuery, selectedSourceContentList);
             }
             catch (Exception e)
             {
