@@ -319,9 +319,8 @@ namespace MailMergePlugin
             string source = (string)cboSource.SelectedItem;
             long listId = selectedListId();
             SoapAccess soapAccess = new SoapAccess();
-            string localName = templateFileName;
             string dataDir = FileUtil.getMailMergeDataDirectory();
-            string templatePath = dataDir + localName;
+            string templatePath = dataDir + templateFileName;
 
             byte[] templateContent = soapAccess.getTemplateDocContentByName(templateFileName, userId);
             Word.Document doc = (templateContent != null && FileUtil.saveBytesToLocalFile(templatePath, templateContent))
@@ -380,7 +379,7 @@ namespace MailMergePlugin
                 return false;
             }
 
-            string dataFile = dataDir + "mergedata_" + Path.GetFileNameWithoutExtension(localName) + ".txt";
+            string dataFile = dataDir + "mergedata_" + Path.GetFileNameWithoutExtension(templateFileName) + ".txt";
             File.WriteAllLines(dataFile, lines.ToArray(), Encoding.UTF8);
 
             doc.MailMerge.OpenDataSource(dataFile);
@@ -389,7 +388,7 @@ namespace MailMergePlugin
             Word.Document mergedDoc = FileUtil.getActiveDocument();
 
             // The saved name must not start with "template_", whose files are deleted at sign-in.
-            string mergedPath = dataDir + "merged_" + (localName.StartsWith("template_") ? localName.Substring("template_".Length) : localName);
+            string mergedPath = dataDir + "merged_" + (templateFileName.StartsWith("template_") ? templateFileName.Substring("template_".Length) : templateFileName);
             bool saved = FileUtil.saveAsWordDocument(ref mergedDoc, mergedPath, Word.WdSaveFormat.wdFormatDocument,
                 false, Missing.Value, false, Missing.Value, false, true, true, false, false);
             FileUtil.closeDocument(ref doc);
